@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class mainUpdate : MonoBehaviour
+{
+
+	void Start ()
+	{
+
+	}
+	
+	void Update ()
+	{
+
+	}
+}

@@ -27,8 +27,11 @@ public class ScriptTests
         Assert.Equal(expected.z, actual.z, 3);
     }
 
-    static Vector3[] Vertices(GameObject gameObject)
+    // Starts a line-drawing object, runs one frame and reads back what it drew.
+    static Vector3[] Draw(GameObject gameObject)
     {
+        gameObject.SendMessage("Start");
+        gameObject.SendMessage("Update");
         LineRenderer line = gameObject.GetComponent<LineRenderer>();
         return Enumerable.Range(0, line.positionCount).Select(line.GetPosition).ToArray();
     }
@@ -136,10 +139,7 @@ public class ScriptTests
         GameObject loop = new GameObject("lineballs0");
         loop.AddComponent<lineballs0>().sphere = balls;
 
-        loop.SendMessage("Start");
-        loop.SendMessage("Update");
-
-        Assert.Equal(balls.Append(balls[0]).Select(ball => ball.position), Vertices(loop));
+        Assert.Equal(balls.Append(balls[0]).Select(ball => ball.position), Draw(loop));
     }
 
     [Fact]
@@ -148,10 +148,7 @@ public class ScriptTests
         GameObject spokes = new GameObject("lineballs1");
         spokes.AddComponent<lineballs1>();
 
-        spokes.SendMessage("Start");
-        spokes.SendMessage("Update");
-
-        Vector3[] vertices = Vertices(spokes);
+        Vector3[] vertices = Draw(spokes);
         for (int i = 0; i < 8; i++) {
             AssertNear(new Vector3(0f, 0f, 0f), vertices[2 * i]);
             AssertNear(Ring(20f, i), vertices[2 * i + 1]);
@@ -165,10 +162,7 @@ public class ScriptTests
         GameObject rings = new GameObject("lineballs2");
         rings.AddComponent<lineballs2>();
 
-        rings.SendMessage("Start");
-        rings.SendMessage("Update");
-
-        Vector3[] vertices = Vertices(rings);
+        Vector3[] vertices = Draw(rings);
         Assert.Equal(36, vertices.Length);
         float[] scales = { 1f, 0.75f, 0.5f, 0.25f };
         for (int ring = 0; ring < 4; ring++) {
@@ -188,10 +182,7 @@ public class ScriptTests
         four.AddComponent<lineballs4>().sphere = balls;
 
         foreach (GameObject spokes in new[] { three, four }) {
-            spokes.SendMessage("Start");
-            spokes.SendMessage("Update");
-
-            Vector3[] vertices = Vertices(spokes);
+            Vector3[] vertices = Draw(spokes);
             for (int i = 0; i < 8; i++) {
                 Assert.Equal(new Vector3(0f, 0f, 0f), vertices[2 * i]);
                 Assert.Equal(balls[i].position, vertices[2 * i + 1]);

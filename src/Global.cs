@@ -65,8 +65,9 @@ public class Global
 	public static int wLineCount = 1000;
 	public static string[] lineString = new string[timesMax];
 
-	public static string Password = "YOUR_PASSWORD";
-	public static string Username = "YOUR_USERNAME";
+	// The FTP account comes from the FTP_PASSWORD and FTP_USERNAME settings of the environment.
+	public static string Password = Environment.GetEnvironmentVariable("FTP_PASSWORD") ?? "YOUR_PASSWORD";
+	public static string Username = Environment.GetEnvironmentVariable("FTP_USERNAME") ?? "YOUR_USERNAME";
 	public static float timePhaseOut = 0.13f;
 	public static float timePhaseOutSlow = 1f;
 

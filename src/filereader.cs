@@ -67,6 +67,7 @@ public class filereader : MonoBehaviour {
 		}
 		responseStream.Close();
 		writeStream.Close();
+		response.Close();
 
 
 		reqFTP = null;
@@ -150,7 +151,7 @@ public class filereader : MonoBehaviour {
 			else {
                 Global.hsr_p1[i] = 0.0f;
             }
-			if (Global.maxvel [i] != string.Empty) {
+			if (Global.maxvel [i] != string.Empty && Global.maxvel [i] != "#N/A") {
 				Global.maxvel_p1 [i] = System.Convert.ToSingle (Global.maxvel [i]);
 			} else {
 				Global.maxvel_p1 [i] = 0.0f;
@@ -315,10 +316,10 @@ public class filereader : MonoBehaviour {
 
 		
 
-		Global.anthroHeading [0] = Global.playerNameMatch [1];
-		Global.anthroHeading [1] = Global.dateOfLastGame [1];
-		Global.anthroHeading [2] = Global.played [1];
-		Global.anthroHeading [3] = Global.willPlay [1];
+		Global.matchHeading [0] = Global.playerNameMatch [1];
+		Global.matchHeading [1] = Global.dateOfLastGame [1];
+		Global.matchHeading [2] = Global.played [1];
+		Global.matchHeading [3] = Global.willPlay [1];
 	}
 
 
@@ -367,8 +368,8 @@ public class filereader : MonoBehaviour {
 		aaDownloadSpecificFileOnServer ("matchplay.csv");
 		aaParseFileMatch ();
 
-		// Normalises the fixed column range 2–649, whatever the number of GPS rows.
-		aaDecideOnScale( 2, 650 );
+		// Normalises every GPS data row, 2 to stackCountGPS-1.
+		aaDecideOnScale( 2, Global.stackCountGPS );
 
 		UnityEngine.Debug.Log(Global.dateSinceLastGame_p1[2].TotalDays.ToString());
 

@@ -139,6 +139,7 @@ public class particle1 : MonoBehaviour {
             planes[0].localScale = new Vector3(Global.rfactor * ff, Global.rfactor * ff, Global.rfactor * ff);
             planes[1].localScale = new Vector3(Global.rfactor * f, Global.rfactor * f, Global.rfactor * f);
         } else {
+            planes[0].position = new Vector3(vComp.x, vComp.y, vComp.z);
             planes[1].localScale = new Vector3(Global.rfactor * ff, Global.rfactor * ff, Global.rfactor * ff);
             planes[0].localScale = new Vector3(Global.rfactor * f, Global.rfactor * f, Global.rfactor * f);
         }

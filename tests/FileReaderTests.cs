@@ -26,10 +26,13 @@ public class FileReaderTests
         Assert.Equal(12f, Global.rhie_p1[2]);
         Assert.Equal(0f, Global.hsr_p1[3]);
         Assert.Equal(0f, Global.maxvel_p1[4]);
+        Assert.Equal(0f, Global.maxvel_p1[5]);
         Assert.Equal(new[] { "distance", "speed", "hsr", "maxvel", "rhie", "maxhr", "pl", "plpermin", "plperslow" }, Global.gpsName.Take(9));
         Assert.Equal(1f, Global.gpsNorm[0, 2]);
         Assert.Equal(4200f / 6120f, Global.gpsNorm[0, 3], 5);
         Assert.Equal(0f, Global.gpsNorm[3, 4]);
+        Assert.Equal("target", Global.anthroHeading[1]);
+        Assert.Equal("lastGame", Global.matchHeading[1]);
         Assert.Equal(20f, Global.currentBodyFatAnthroError_p1[3], 4);
         Assert.Equal(-5f, Global.currentBodyFatAnthroError_p1[4], 4);
         Assert.Equal(DateTime.Now.Date - new DateTime(2026, 12, 12), Global.dateSinceLastGame_p1[2]);
@@ -37,5 +40,20 @@ public class FileReaderTests
         Assert.Equal(0, Global.willPlay_p1[4]);
         Assert.Equal("distance\r\n\r\n0", reader.text3.text);
         Assert.StartsWith(Global.dateSinceLastGame_p1[2] + " 6\r\n Adams 5\r\n Brown 20\r\n Clarke -5", reader.text4.text);
+
+        // A 700-row export: the last row, the longest distance, sets the scale for every row.
+        string export = Path.Combine(AppContext.BaseDirectory,
+            "../../../../stubs/ftp/root/www/data/statsexport/gpsMaster.csv");
+        string[] served = File.ReadAllLines(export);
+        try {
+            File.WriteAllLines(export, served.Take(1).Concat(Enumerable.Repeat(served[1], 699))
+                .Append(served[1].Replace(",6120,", ",9000,")));
+            reader.gameObject.SendMessage("Start");
+        } finally {
+            File.WriteAllLines(export, served);
+        }
+        Assert.Equal(702, Global.stackCountGPS);
+        Assert.Equal(6120f / 9000f, Global.gpsNorm[0, 2], 5);
+        Assert.Equal(1f, Global.gpsNorm[0, 701]);
     }
 }

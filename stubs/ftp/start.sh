@@ -1,11 +1,12 @@
 #!/usr/bin/env bash
 # Stand-in for the export FTP server: Debian's pyftpdlib serves stubs/ftp/root on 127.0.0.1:21 to
-# the user and password in src/Global.cs, and ftp.datahost.example points at 127.0.0.1.
+# the user and password in FTP_USERNAME and FTP_PASSWORD, else src/Global.cs's defaults, and
+# ftp.datahost.example points at 127.0.0.1.
 set -e
 here=$(cd "$(dirname "$0")" && pwd)
 global="$here/../../src/Global.cs"
-user=$(sed -n 's/.*string Username = "\(.*\)";.*/\1/p' "$global")
-password=$(sed -n 's/.*string Password = "\(.*\)";.*/\1/p' "$global")
+user=${FTP_USERNAME:-$(sed -n 's/.*string Username = .*"\([^"]*\)";.*/\1/p' "$global")}
+password=${FTP_PASSWORD:-$(sed -n 's/.*string Password = .*"\([^"]*\)";.*/\1/p' "$global")}
 
 if ! /usr/bin/python3 -c 'import pyftpdlib' 2>/dev/null; then
 	apt-get update -qq

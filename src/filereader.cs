@@ -40,8 +40,6 @@ public class filereader : MonoBehaviour {
 	private void aaDownloadSpecificFileOnServer(string FILENAME)
 	{
 
-		FtpWebRequest reqDirectory = (FtpWebRequest)WebRequest.Create("ftp://ftp.datahost.example/www/data/statsexport/");
-
 		string sourcePath = Global.LocalFileName1;
 
 
@@ -78,7 +76,7 @@ public class filereader : MonoBehaviour {
 
 		// Clearing the buffer stops lines from a longer earlier file from lingering after the new
 		// file's last line.
-		for (int i = 0; i < 10000; i++) {
+		for (int i = 0; i < Global.timesMax; i++) {
 			Global.lineString [i] = string.Empty;		} 
 
 		// Read the file line by line.

@@ -108,31 +108,31 @@ public class particle1 : MonoBehaviour {
 
         float ff = 1.5f;
         float f = 0.003f;
-        bool compression = false;
         bool carbload = false;
         bool protein = false;
+        bool compression = false;
 
         if (currentBFError < 0f && currentDist > 3500f) {
-            compression = true;
-            carbload = false;
+            carbload = true;
+            protein = false;
         }
         if (currentBFError > 10f && currentDist > 3500f && currentDist < 5000f) {
-            compression = false;
-            carbload = true;
+            carbload = false;
+            protein = true;
         }
         if (currentDist > 5000f) {
-            compression = true;
-            carbload = false;
+            carbload = true;
+            protein = false;
         }
 
         if (currentDaySinceLastGame == 1 && currentPlayed > 15 && currentWillPlay == 1) {
-            protein = true;
+            compression = true;
         } else {
-            protein = false;
+            compression = false;
         }
         // format message
         currentFeedback = "Hi " + currentPlayer + ",";
-        if (protein) {
+        if (compression) {
             currentFeedback += "\r\nPlease wear your compression garment to aid recovery";
             planes[0].position = new Vector3(vComp.x, vComp.y + Mathf.Sin(Time.realtimeSinceStartup * 10f) * 1f, vComp.z);
             planes[1].position = new Vector3(vComp.x, vComp.y, vComp.z);
@@ -144,7 +144,7 @@ public class particle1 : MonoBehaviour {
             planes[0].localScale = new Vector3(Global.rfactor * f, Global.rfactor * f, Global.rfactor * f);
         }
 
-        if (compression)
+        if (carbload)
         {
             currentFeedback += "\r\nTake a recovery shake this afternoon";
             planes[2].position = new Vector3(vCarb.x, vCarb.y + Mathf.Sin(Time.realtimeSinceStartup * 10f) * 1f, vCarb.z);
@@ -158,7 +158,7 @@ public class particle1 : MonoBehaviour {
             planes[2].localScale = new Vector3(Global.rfactor * f, Global.rfactor * f, Global.rfactor * f);
         }
 
-        if (carbload) {
+        if (protein) {
             currentFeedback += "\r\nTake a protein shake this afternoon";
             planes[4].position = new Vector3(vProt.x, vProt.y + Mathf.Sin(Time.realtimeSinceStartup * 10f) * 1f, vProt.z);
             planes[5].position = new Vector3(vProt.x, vProt.y, vProt.z);
@@ -171,7 +171,7 @@ public class particle1 : MonoBehaviour {
             planes[4].localScale = new Vector3(Global.rfactor * f, Global.rfactor * f, Global.rfactor * f);
         }
 
-        if (!protein && !compression && !carbload) {
+        if (!compression && !carbload && !protein) {
             currentFeedback += "\r\nNothing for you to do this afternoon";
         }
 

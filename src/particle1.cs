@@ -106,8 +106,8 @@ public class particle1 : MonoBehaviour {
         // rfactor is a universal variable that makes all the views of the data correct on screen
         aaAnimate();
 
-        float ff = 1.5f;
-        float f = 0.003f;
+        float shownScale = 1.5f;
+        float hiddenScale = 0.003f;
         bool carbload = false;
         bool protein = false;
         bool compression = false;
@@ -136,12 +136,12 @@ public class particle1 : MonoBehaviour {
             currentFeedback += "\r\nPlease wear your compression garment to aid recovery";
             planes[0].position = new Vector3(vComp.x, vComp.y + Mathf.Sin(Time.realtimeSinceStartup * 10f) * 1f, vComp.z);
             planes[1].position = new Vector3(vComp.x, vComp.y, vComp.z);
-            planes[0].localScale = new Vector3(Global.rfactor * ff, Global.rfactor * ff, Global.rfactor * ff);
-            planes[1].localScale = new Vector3(Global.rfactor * f, Global.rfactor * f, Global.rfactor * f);
+            planes[0].localScale = new Vector3(Global.rfactor * shownScale, Global.rfactor * shownScale, Global.rfactor * shownScale);
+            planes[1].localScale = new Vector3(Global.rfactor * hiddenScale, Global.rfactor * hiddenScale, Global.rfactor * hiddenScale);
         } else {
             planes[0].position = new Vector3(vComp.x, vComp.y, vComp.z);
-            planes[1].localScale = new Vector3(Global.rfactor * ff, Global.rfactor * ff, Global.rfactor * ff);
-            planes[0].localScale = new Vector3(Global.rfactor * f, Global.rfactor * f, Global.rfactor * f);
+            planes[1].localScale = new Vector3(Global.rfactor * shownScale, Global.rfactor * shownScale, Global.rfactor * shownScale);
+            planes[0].localScale = new Vector3(Global.rfactor * hiddenScale, Global.rfactor * hiddenScale, Global.rfactor * hiddenScale);
         }
 
         if (carbload)
@@ -149,26 +149,26 @@ public class particle1 : MonoBehaviour {
             currentFeedback += "\r\nTake a recovery shake this afternoon";
             planes[2].position = new Vector3(vCarb.x, vCarb.y + Mathf.Sin(Time.realtimeSinceStartup * 10f) * 1f, vCarb.z);
             planes[3].position = new Vector3(vCarb.x, vCarb.y, vCarb.z);
-            planes[2].localScale = new Vector3(Global.rfactor * ff, Global.rfactor * ff, Global.rfactor * ff);
-            planes[3].localScale = new Vector3(Global.rfactor * f, Global.rfactor * f, Global.rfactor * f);
+            planes[2].localScale = new Vector3(Global.rfactor * shownScale, Global.rfactor * shownScale, Global.rfactor * shownScale);
+            planes[3].localScale = new Vector3(Global.rfactor * hiddenScale, Global.rfactor * hiddenScale, Global.rfactor * hiddenScale);
         } else {
             planes[2].position = new Vector3(vCarb.x, vCarb.y, vCarb.z);
             planes[3].position = new Vector3(vCarb.x, vCarb.y, vCarb.z);
-            planes[3].localScale = new Vector3(Global.rfactor * ff, Global.rfactor * ff, Global.rfactor * ff);
-            planes[2].localScale = new Vector3(Global.rfactor * f, Global.rfactor * f, Global.rfactor * f);
+            planes[3].localScale = new Vector3(Global.rfactor * shownScale, Global.rfactor * shownScale, Global.rfactor * shownScale);
+            planes[2].localScale = new Vector3(Global.rfactor * hiddenScale, Global.rfactor * hiddenScale, Global.rfactor * hiddenScale);
         }
 
         if (protein) {
             currentFeedback += "\r\nTake a protein shake this afternoon";
             planes[4].position = new Vector3(vProt.x, vProt.y + Mathf.Sin(Time.realtimeSinceStartup * 10f) * 1f, vProt.z);
             planes[5].position = new Vector3(vProt.x, vProt.y, vProt.z);
-            planes[4].localScale = new Vector3(Global.rfactor * ff, Global.rfactor * ff, Global.rfactor * ff);
-            planes[5].localScale = new Vector3(Global.rfactor * f, Global.rfactor * f, Global.rfactor * f);
+            planes[4].localScale = new Vector3(Global.rfactor * shownScale, Global.rfactor * shownScale, Global.rfactor * shownScale);
+            planes[5].localScale = new Vector3(Global.rfactor * hiddenScale, Global.rfactor * hiddenScale, Global.rfactor * hiddenScale);
         } else {
             planes[4].position = new Vector3(vProt.x, vProt.y, vProt.z);
             planes[5].position = new Vector3(vProt.x, vProt.y, vProt.z);
-            planes[5].localScale = new Vector3(Global.rfactor * ff, Global.rfactor * ff, Global.rfactor * ff);
-            planes[4].localScale = new Vector3(Global.rfactor * f, Global.rfactor * f, Global.rfactor * f);
+            planes[5].localScale = new Vector3(Global.rfactor * shownScale, Global.rfactor * shownScale, Global.rfactor * shownScale);
+            planes[4].localScale = new Vector3(Global.rfactor * hiddenScale, Global.rfactor * hiddenScale, Global.rfactor * hiddenScale);
         }
 
         if (!compression && !carbload && !protein) {

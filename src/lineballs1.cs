@@ -41,13 +41,13 @@ public class lineballs1 : MonoBehaviour {
 
 
 		int ctr=0;
-		// Rotates (xorig, yorig) by mnp * 0.789 radians and scales it by r. At mnp = 0, cos is 1
+		// Rotates (xorig, yorig) by i * 0.789 radians and scales it by r. At i = 0, cos is 1
 		// and sin is 0, which gives (0, 20, 0).
-		for(int mnp=0; mnp <= 8; mnp++)
+		for(int i=0; i <= 8; i++)
 		{
-			float zz = mnp *0.789f;
-			float cos = Mathf.Cos (zz);
-			float sin = Mathf.Sin (zz);
+			float theta = i *0.789f;
+			float cos = Mathf.Cos (theta);
+			float sin = Mathf.Sin (theta);
 
 
 
@@ -56,7 +56,7 @@ public class lineballs1 : MonoBehaviour {
 
 
 
-			temp[mnp]= new Vector3(x,y,0.0f);
+			temp[i]= new Vector3(x,y,0.0f);
 		}
 			// Alternating origin and tip lets one continuous line draw separate spokes, each
 			// retracing to the origin. This sets 17 positions for 8 spokes.

@@ -22,24 +22,24 @@ public class lineballs3 : MonoBehaviour {
     void Update() {
         LineRenderer l = GetComponent<LineRenderer>();
 
-        Vector3 x1Vector3 = new Vector3(0f, 0f, 0f);
+        Vector3 origin = new Vector3(0f, 0f, 0f);
         int j = 0;
-        l.SetPosition(j++, x1Vector3);
+        l.SetPosition(j++, origin);
         l.SetPosition((j++), sphere[0].position);
-        l.SetPosition(j++, x1Vector3);
+        l.SetPosition(j++, origin);
         l.SetPosition((j++), sphere[1].position);
-        l.SetPosition(j++, x1Vector3);
+        l.SetPosition(j++, origin);
         l.SetPosition((j++), sphere[2].position);
-        l.SetPosition(j++, x1Vector3);
+        l.SetPosition(j++, origin);
         l.SetPosition((j++), sphere[3].position);
-        l.SetPosition(j++, x1Vector3);
+        l.SetPosition(j++, origin);
         l.SetPosition((j++), sphere[4].position);
-        l.SetPosition(j++, x1Vector3);
+        l.SetPosition(j++, origin);
         l.SetPosition((j++), sphere[5].position);
-        l.SetPosition(j++, x1Vector3);
+        l.SetPosition(j++, origin);
         l.SetPosition((j++), sphere[6].position);
-        l.SetPosition(j++, x1Vector3);
+        l.SetPosition(j++, origin);
         l.SetPosition((j++), sphere[7].position);
-        l.SetPosition(j++, x1Vector3);
+        l.SetPosition(j++, origin);
     }
 }

@@ -26,16 +26,16 @@ public class lineballs4 : MonoBehaviour
 	{
 		LineRenderer l=GetComponent<LineRenderer>();
 
-		Vector3 x1Vector3=new Vector3(0,0,0);
+		Vector3 origin=new Vector3(0,0,0);
 		int j=0;
-		l.SetPosition(j++,x1Vector3);l.SetPosition((j++),sphere[0].position);
-		l.SetPosition(j++,x1Vector3);l.SetPosition((j++),sphere[1].position);
-		l.SetPosition(j++,x1Vector3);l.SetPosition((j++),sphere[2].position);
-		l.SetPosition(j++,x1Vector3);l.SetPosition((j++),sphere[3].position);
-		l.SetPosition(j++,x1Vector3);l.SetPosition((j++),sphere[4].position);
-		l.SetPosition(j++,x1Vector3);l.SetPosition((j++),sphere[5].position);
-		l.SetPosition(j++,x1Vector3);l.SetPosition((j++),sphere[6].position);
-		l.SetPosition(j++,x1Vector3);l.SetPosition((j++),sphere[7].position);
-		l.SetPosition(j++,x1Vector3);
+		l.SetPosition(j++,origin);l.SetPosition((j++),sphere[0].position);
+		l.SetPosition(j++,origin);l.SetPosition((j++),sphere[1].position);
+		l.SetPosition(j++,origin);l.SetPosition((j++),sphere[2].position);
+		l.SetPosition(j++,origin);l.SetPosition((j++),sphere[3].position);
+		l.SetPosition(j++,origin);l.SetPosition((j++),sphere[4].position);
+		l.SetPosition(j++,origin);l.SetPosition((j++),sphere[5].position);
+		l.SetPosition(j++,origin);l.SetPosition((j++),sphere[6].position);
+		l.SetPosition(j++,origin);l.SetPosition((j++),sphere[7].position);
+		l.SetPosition(j++,origin);
 	}
 }
